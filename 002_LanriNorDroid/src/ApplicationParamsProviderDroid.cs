@@ -1,0 +1,13 @@
+using Common.Interfaces;
+
+namespace LanriNor.Droid
+{
+    public class ApplicationParamsProviderDroid : IApplicationParamsProvider
+    {
+        public bool IsPickImage
+        {
+            get => ((MainApplication) Android.App.Application.Context).IsPickImage;
+            set => ((MainApplication) Android.App.Application.Context).IsPickImage = value;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.IO;
+using Common.Interfaces;
+
+namespace LanriNor.Droid
+{
+    public class DroidFontHelper : IFontHelper
+    {
+        public Stream GetNunitoFontStream() =>
+            File.OpenRead(Path.Combine(FilePathDroid.HtmlPath, "Nunito-Bold.ttf"));
+    }
+}

@@ -1,0 +1,39 @@
+using System.IO;
+using Android.Content;
+using Android.OS;
+using Android.Support.V4.Content;
+using LanriNor.Interfaces;
+using Java.IO;
+using Xamarin.Essentials;
+
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.PlatformSpecificImplementation.EmailSender))]
+namespace LanriNor.Droid.PlatformSpecificImplementation
+{
+    public class EmailSender : IEmailSender
+    {
+        public void Compose(EmailMessage message, string textMessage)
+        {
+            var email = new Intent(Intent.ActionSend);
+
+            email.PutExtra(Intent.ExtraSubject, message.Subject);
+            email.PutExtra(Intent.ExtraText, textMessage);
+            email.PutExtra(Intent.ExtraHtmlText, message.Body);
+            // This must match the FileProvider authority declared for the app. GetUriForFile also
+            // throws if a file lies outside the provider's configured paths.
+            string providerAuthority = MainActivity.PrimaryActivity.ApplicationContext.PackageName + ".fileProvider";
+
+            message.Attachments.ForEach(x =>
+            {
+                email.PutExtra(Intent.ExtraStream,
+                    FileProvider.GetUriForFile(MainActivity.PrimaryActivity.ApplicationContext, providerAuthority,
+                        new Java.IO.File(Path.GetDirectoryName(x.FullPath), Path.GetFileName(x.FullPath))));
+
+            });
+
+            // The rfc822 type limits the chooser to e-mail apps.
+            email.SetType("message/rfc822");
+
+            MainActivity.PrimaryActivity.StartActivity(email);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Android.Runtime;
+using Android.Graphics;
+using LanriNor.Renderers;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using AT = Android.Text;
+using Android.Util;
+using Java.Lang;
+
+namespace LanriNor.Droid.Renderers
+{
+    /// <summary>
+    /// Does nothing on Android. It exists so the registered dependency resolves.
+    /// </summary>
+    public class RondedCornersEffect : PlatformEffect
+    {
+        protected override void OnAttached()
+        {
+        }
+
+        protected override void OnDetached()
+        {
+        }
+    }
+}

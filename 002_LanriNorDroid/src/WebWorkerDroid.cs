@@ -1,0 +1,23 @@
+using Common.Interfaces;
+using System;
+
+namespace LanriNor.Droid
+{
+    public class WebWorkerDroid : IWebWorker
+    {
+        /// <summary>
+        /// Returns the wall-clock time of the blocking download. Download errors propagate to the
+        /// caller.
+        /// </summary>
+        public TimeSpan DownloadFile(string url, string path)
+        {
+            using (var webClient = new CustomWebClient())
+            {
+                var start = DateTime.UtcNow;
+                webClient.DownloadFile(new Uri(url), path);
+                var now = DateTime.UtcNow;
+                return now - start;
+            }
+        }
+    }
+}
