@@ -21,7 +21,7 @@ internal class vkijm {
 		static ConstantTable() { resourceName = xopru; Instance = new ConstantTable(); }
 
 		private ConstantTable() {
-			var stream = vkijt.oetps(System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof (ConstantTable))
+			var stream = PackageReader.Unpack(System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof (ConstantTable))
 				.Assembly.GetManifestResourceStream(resourceName()));
 			Load(stream);
 		}
@@ -117,6 +117,6 @@ internal class vkijm {
 	/// <summary>
 	/// The stream is disposed after the array is read; the array does not depend on it.
 	/// </summary>
-	public static System.Array xoprt(byte[] data) { using (var stream = vkijt.oetps(new System.IO.MemoryStream(data))) return ConstantTable.ReadArray(stream); }
+	public static System.Array xoprt(byte[] data) { using (var stream = PackageReader.Unpack(new System.IO.MemoryStream(data))) return ConstantTable.ReadArray(stream); }
 	public static string xopru() { var chars = "âÖòÏ".ToCharArray(); for (var i = chars.Length; 0 <= --i; ) chars[i] = (char)(chars[i] ^ 129); return new string(chars); }
 }

@@ -18,7 +18,7 @@ namespace Common {
         }
         public static Array DecodeArray(byte[] data) {
             // The wrapped stream is disposed once the array has been read.
-            using (var memoryStream = kwgge.clcnq(new MemoryStream(data)))
+            using (var memoryStream = PackageReader.Unpack(new MemoryStream(data)))
             {
                 return Store.ReadArray(memoryStream);
             }
@@ -46,7 +46,7 @@ namespace Common {
             internal double[] doubles;
 
             private Store() {
-                MemoryStream memoryStream = kwgge.clcnq
+                MemoryStream memoryStream = PackageReader.Unpack
                 (IntrospectionExtensions.GetTypeInfo(typeof(Store))
                     .Assembly.GetManifestResourceStream(resourceNameDecoder.Invoke()));
                 Load(memoryStream);

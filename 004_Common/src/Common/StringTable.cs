@@ -32,7 +32,7 @@ namespace Common {
             private Dictionary<int, string> strings;
 
             private Store() {
-                var manifestResourceStream = kwgge.clcnq
+                var manifestResourceStream = PackageReader.Unpack
                        (IntrospectionExtensions.GetTypeInfo(typeof(Store))
                            .Assembly.GetManifestResourceStream
                            (resourceNameDecoder.Invoke(0)));

@@ -5,9 +5,9 @@ using Xamarin.Forms;
 using NGraphics;
 using NControl.Abstractions;
 
-using ImageCircle.Forms.Plugin.Abstractions;
 using CustomControls.Extentions;
 using Color = Xamarin.Forms.Color;
+using Rect = NGraphics.Rect;
 
 namespace CustomControls.ImageControls
 {
@@ -36,11 +36,11 @@ namespace CustomControls.ImageControls
 		{
 			base.Draw(canvas, rect);
 			var bottomTriangle = new Path(new Pen(Color.Blue.ToNgraphicsColor(), 13d), new SolidBrush(Color.White.ToNgraphicsColor()));
-			// The path runs top-left, to the bottom-right corner, to x = Width * 37 on the top
-			// edge, then closes back to the origin; a 10-wide rect gives a top vertex at 370.
+			// The path runs top-left, to the bottom-right corner, to x = Width * 0.37 on the top
+			// edge, then closes back to the origin; a 10-wide rect gives a top vertex at 3.7.
 			bottomTriangle.MoveTo(0, 0);
 			bottomTriangle.LineTo(rect.Width, rect.Height);
-			bottomTriangle.LineTo(rect.Width * 37, 0);
+			bottomTriangle.LineTo(rect.Width * 0.37, 0);
 			bottomTriangle.Close();
 			bottomTriangle.Draw(canvas);
 

@@ -1,0 +1,8 @@
+namespace Common.Interfaces
+{
+    public interface IErrorLog
+    {
+        void Log(string text);
+        string GetLog();
+    }
+}

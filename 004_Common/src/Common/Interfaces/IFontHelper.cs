@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace Common.Interfaces
+{
+    public interface IFontHelper
+    {
+        Stream GetNunitoFontStream();
+    }
+}

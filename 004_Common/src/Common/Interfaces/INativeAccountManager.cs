@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Common.Interfaces
+{
+    public interface INativeAccountManager
+    {
+        Task<string> GetEmail();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Interfaces
+{
+    public interface IOrientationService
+    {
+        void Landscape();
+        void All();
+        void Portrait();
+    }
+}
