@@ -1,0 +1,8 @@
+using DAL.Models.Interfaces;
+
+namespace DAL.Models.Implementations
+{
+    public class LevelTypeModel : ILevelTypeModel
+    {
+    }
+}

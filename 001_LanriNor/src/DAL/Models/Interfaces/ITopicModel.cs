@@ -1,0 +1,6 @@
+namespace DAL.Models.Interfaces
+{
+    public interface ITopicModel
+    {
+    }
+}

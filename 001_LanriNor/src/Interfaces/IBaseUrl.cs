@@ -1,0 +1,7 @@
+namespace LanriNor.Interfaces
+{
+    public interface IBaseUrl
+    {
+        string Get();
+    }
+}

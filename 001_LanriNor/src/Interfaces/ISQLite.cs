@@ -1,0 +1,9 @@
+using SQLite;
+
+namespace LanriNor.Interfaces
+{
+    public interface ISQLite
+    {
+        SQLiteConnection GetConnection();
+    }
+}

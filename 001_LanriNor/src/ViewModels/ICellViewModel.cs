@@ -1,0 +1,10 @@
+namespace LanriNor.ViewModels
+{
+    public interface ICellViewModel
+    {
+        string IconPath { get; }
+        string Name { get; }
+        string CompletionString { get; }
+        bool IsDone { get; }
+    }
+}
