@@ -6,6 +6,7 @@ using Common.Interfaces;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.AccountDataStoreManager))]
 namespace LanriNor.Droid
 {
     public class AccountDataStoreManager : IAccountDataStoreManager

@@ -5,6 +5,7 @@ using Android.Content;
 using Android.OS;
 using Common.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.AccountManagerDroid))]
 namespace LanriNor.Droid
 {
     public class AccountManagerDroid : INativeAccountManager

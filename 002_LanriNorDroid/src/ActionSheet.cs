@@ -7,7 +7,9 @@ using Android.Widget;
 using Common.Interfaces;
 using Xamarin.Forms;
 using Application = Android.App.Application;
+using ListView = Android.Widget.ListView;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.ActionSheet))]
 namespace LanriNor.Droid
 {
     public class ActionSheet : IActionSheet

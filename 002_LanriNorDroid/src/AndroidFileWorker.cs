@@ -1,6 +1,7 @@
 using System.IO;
 using LanriNor.AppResources;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.AndroidFileWorker))]
 namespace LanriNor.Droid
 {
     public class AndroidFileWorker : IWorkingWithFiles

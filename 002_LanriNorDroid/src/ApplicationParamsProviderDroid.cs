@@ -1,5 +1,6 @@
 using Common.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.ApplicationParamsProviderDroid))]
 namespace LanriNor.Droid
 {
     public class ApplicationParamsProviderDroid : IApplicationParamsProvider

@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using LanriNor.AppResources;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.DecryptionDroid))]
 namespace LanriNor.Droid
 {
     public class DecryptionDroid : IDecryption

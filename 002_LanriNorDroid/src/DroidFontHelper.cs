@@ -1,6 +1,7 @@
 using System.IO;
 using Common.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.DroidFontHelper))]
 namespace LanriNor.Droid
 {
     public class DroidFontHelper : IFontHelper

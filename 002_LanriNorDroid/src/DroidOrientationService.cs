@@ -1,6 +1,7 @@
 using Android.Content.PM;
 using Common.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.DroidOrientationService))]
 namespace LanriNor.Droid
 {
     public class DroidOrientationService : IOrientationService

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Common.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.ErrorLog))]
 namespace LanriNor.Droid
 {
     public class ErrorLog : IErrorLog

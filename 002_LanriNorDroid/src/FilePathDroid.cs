@@ -4,6 +4,7 @@ using Android.Content;
 using LanriNor.AppResources;
 
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.FilePathDroid))]
 namespace LanriNor.Droid
 {
     public class FilePathDroid : IFilesPath

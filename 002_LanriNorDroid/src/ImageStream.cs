@@ -1,5 +1,6 @@
 using System.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.ImageStream))]
 namespace LanriNor.Droid
 {
     public class ImageStream : CustomControls.Interfaces.IImageStream

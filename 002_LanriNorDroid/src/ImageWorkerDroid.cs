@@ -3,6 +3,7 @@ using Android.Graphics;
 using Common;
 using Common.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.ImageWorkerDroid))]
 namespace LanriNor.Droid
 {
     public class ImageWorkerDroid : IImageWorker

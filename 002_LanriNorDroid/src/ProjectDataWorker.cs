@@ -4,6 +4,7 @@ using Java.Lang;
 using System;
 using System.IO;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.ProjectDataWorker))]
 namespace LanriNor.Droid
 {
     public class ProjectDataWorker : IProjectDataWorker

@@ -5,6 +5,7 @@ using Common.Interfaces;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.RateAppAndroid))]
 namespace LanriNor.Droid
 {
     public class RateAppAndroid : IRateApp

@@ -851,8 +851,48 @@ namespace LanriNor.Droid {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
             
+            public static int[] ActionBar, ActionBarLayout, ActionMenuItemView, ActionMenuView,
+                ActionMode, ActivityChooserView, AlertDialog, AnimatedStateListDrawableCompat,
+                AnimatedStateListDrawableItem, AnimatedStateListDrawableTransition, AppBarLayout,
+                AppBarLayoutStates, AppBarLayout_Layout, AppCompatImageView, AppCompatSeekBar,
+                AppCompatTextHelper, AppCompatTextView, AppCompatTheme, BottomAppBar,
+                BottomNavigationView, BottomSheetBehavior_Layout, ButtonBarLayout, CardView, Chip,
+                ChipGroup, CollapsingToolbarLayout, CollapsingToolbarLayout_Layout,
+                ColorStateListItem, CompoundButton, CoordinatorLayout, CoordinatorLayout_Layout,
+                DesignTheme, DrawerArrowToggle, FloatingActionButton,
+                FloatingActionButton_Behavior_Layout, FlowLayout, FontFamily, FontFamilyFont,
+                ForegroundLinearLayout, GradientColor, GradientColorItem, LinearLayoutCompat,
+                LinearLayoutCompat_Layout, ListPopupWindow, LoadingImageView, MaterialButton,
+                MaterialCardView, MaterialComponentsTheme, MediaRouteButton, MenuGroup, MenuItem,
+                MenuView, NavigationView, PopupWindow, PopupWindowBackgroundState, RecycleListView,
+                RecyclerView, ScrimInsetsFrameLayout, ScrollingViewBehavior_Layout, SearchView,
+                SignInButton, Snackbar, SnackbarLayout, Spinner, StateListDrawable,
+                StateListDrawableItem, SwitchCompat, TabItem, TabLayout, TextAppearance,
+                TextInputLayout, ThemeEnforcement, Toolbar, View, ViewBackgroundHelper,
+                ViewStubCompat;
+
             private Styleable() {
             }
+        }
+        
+        public class Drawable {
+            public const int about = 2131165184;
+            public const int back = 2131165185;
+            public const int background = 2131165186;
+            public const int emblem = 2131165187;
+            public const int home = 2131165188;
+        }
+        
+        public class Id {
+            public const int dialogTitle = 2131230720;
+            public const int list = 2131230721;
+        }
+        
+        public class Layout {
+            public const int ActionSheetItem = 2131427328;
+            public const int ListDialog = 2131427329;
+            public const int Tabs = 2131427330;
+            public const int Toolbar = 2131427331;
         }
         
         public class Xml {

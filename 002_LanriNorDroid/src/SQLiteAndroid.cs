@@ -9,13 +9,13 @@ using Plugin.CurrentActivity;
 using Plugin.InAppBilling;
 using Plugin.Permissions;
 using SQLite;
-using Xamarin.Auth;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
 [assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.Renderers.RondedCornersEffect))]
 [assembly: ResolutionGroupName("LanriNor")]
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.SQLiteAndroid))]
 namespace LanriNor.Droid
 {
     /// <summary>

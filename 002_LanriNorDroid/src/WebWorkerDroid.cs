@@ -1,6 +1,7 @@
 using Common.Interfaces;
 using System;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.WebWorkerDroid))]
 namespace LanriNor.Droid
 {
     public class WebWorkerDroid : IWebWorker

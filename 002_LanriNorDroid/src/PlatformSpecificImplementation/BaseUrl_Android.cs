@@ -1,5 +1,6 @@
 using LanriNor.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.PlatformSpecificImplementation.BaseUrl_Android))]
 namespace LanriNor.Droid.PlatformSpecificImplementation
 {
     public class BaseUrl_Android : IBaseUrl

@@ -4,6 +4,7 @@ using DAL.Models.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LanriNor.Droid.PlatformSpecificImplementation.ClassKit))]
 namespace LanriNor.Droid.PlatformSpecificImplementation
 {
     /// <summary>

@@ -1,9 +1,9 @@
 using Android.Content;
-using Java.Interop;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AWebView = Android.Webkit.WebView;
 
+[assembly: ExportRenderer(typeof(WebView), typeof(LanriNor.Droid.Renderers.ExtendedWebViewRenderer))]
 namespace LanriNor.Droid.Renderers
 {
     class ExtendedWebViewRenderer : WebViewRenderer

@@ -3,8 +3,7 @@ using Android.Runtime;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using AT = Android.Text;
-[assembly: Dependency(typeof(LanriNor.Droid.Renderers.LableFontRenderer))]
+[assembly: ExportRenderer(typeof(Label), typeof(LanriNor.Droid.Renderers.LableFontRenderer))]
 namespace LanriNor.Droid.Renderers
 {
     /// <summary>

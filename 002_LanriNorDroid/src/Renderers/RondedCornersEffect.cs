@@ -1,10 +1,7 @@
 using Android.Runtime;
 using Android.Graphics;
-using LanriNor.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using AT = Android.Text;
-using Android.Util;
 using Java.Lang;
 
 namespace LanriNor.Droid.Renderers

@@ -8,6 +8,7 @@ using Java.Lang;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Math = System.Math;
+using Rect = Android.Graphics.Rect;
 
 [assembly: ExportRenderer(typeof(CustomControls.LayoutControls.RoundedBoxView), typeof(LanriNor.Droid.Renderers.RoundedBoxViewRenderer))]
 namespace LanriNor.Droid.Renderers
