@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Android;
 using DAL.Models.Implementations;
 using SQLite;
@@ -27,6 +28,15 @@ namespace LanriNor.Tests
             phone.Start();
             phone.Screen();
             return phone;
+        }
+
+        /// <summary>
+        /// Taps the numbered thing on the screen whose line ends with the given text.
+        /// </summary>
+        public static void Tap(Phone phone, string thing)
+        {
+            var line = phone.Screen().Split('\n').First(l => l.Trim().EndsWith(thing));
+            phone.Command("tap " + line.Substring(1, line.IndexOf(']') - 1));
         }
     }
 }

@@ -31,12 +31,6 @@ namespace LanriNor.Tests
     {
         private static string InHome(params string[] parts) => Path.Combine(new[] { AppStart.Home }.Concat(parts).ToArray());
 
-        private static void Tap(Android.Phone phone, string thing)
-        {
-            var line = phone.Screen().Split('\n').First(l => l.Trim().EndsWith(thing));
-            phone.Command("tap " + line.Substring(1, line.IndexOf(']') - 1));
-        }
-
         [Fact]
         public void AccountStoreKeepsRateResultAndEnterNumberAcrossRestarts()
         {
@@ -64,11 +58,11 @@ namespace LanriNor.Tests
             var screen = phone.Screen();
             Assert.Contains("Text Share", screen);
             Assert.Contains("Item Mail", screen);
-            Tap(phone, "Item Chat");
+            AppStart.Tap(phone, "Item Chat");
             Assert.Equal("Chat", picked.Result);
 
             var cancelled = sheet.UseActionSheet(Application.Current.MainPage, "Share", "Close", "Mail");
-            Tap(phone, "Button Close");
+            AppStart.Tap(phone, "Button Close");
             Assert.Equal("Close", cancelled.Result);
             Assert.DoesNotContain("Dialog", phone.Screen());
         }
@@ -257,7 +251,7 @@ namespace LanriNor.Tests
             foreach (var (choice, result) in choices)
             {
                 var rating = DependencyService.Get<IRateApp>().RateApp();
-                Tap(phone, "Item " + choice);
+                AppStart.Tap(phone, "Item " + choice);
                 Assert.Equal(result, rating.Result);
             }
             var opened = Assert.Single(phone.Opened);

@@ -30,12 +30,6 @@ namespace LanriNor.Tests
 
         private static INavigation Navigation => Application.Current.MainPage.Navigation;
 
-        private static void Tap(Android.Phone phone, string thing)
-        {
-            var line = phone.Screen().Split('\n').First(l => l.Trim().EndsWith(thing));
-            phone.Command("tap " + line.Substring(1, line.IndexOf(']') - 1));
-        }
-
         [Fact]
         public void StartShowsAStyledButtonForEachLevelUnderTheTitle()
         {
@@ -56,10 +50,10 @@ namespace LanriNor.Tests
             var button = ((Grid)((Page)Navigation.NavigationStack[0]).FindByName("ButtonsGrid")).Children.OfType<HexagonButton>().Last();
             button.CommandParameter = "4";
 
-            Tap(phone, "Button B1");
+            AppStart.Tap(phone, "Button B1");
             Assert.Single(Navigation.NavigationStack);
 
-            Tap(phone, "Button SP");
+            AppStart.Tap(phone, "Button SP");
             Assert.Contains($"WebView file://{AppStart.Home}/html/2/index.html", phone.Screen());
         }
 
@@ -70,10 +64,10 @@ namespace LanriNor.Tests
 
             foreach (var thing in new[] { "Image home.png", "Image back.png", "Image emblem.png" })
             {
-                Tap(phone, thing);
+                AppStart.Tap(phone, thing);
                 Assert.StartsWith("== LevelsView", phone.Screen());
             }
-            Tap(phone, "Image about.png");
+            AppStart.Tap(phone, "Image about.png");
             Assert.Contains("Label Learn at your own pace", phone.Screen());
         }
 
@@ -81,7 +75,7 @@ namespace LanriNor.Tests
         public void BackKeyPopsAndIsIgnoredOnResults()
         {
             var phone = AppStart.Phone(null, Levels);
-            Tap(phone, "Button E");
+            AppStart.Tap(phone, "Button E");
 
             phone.Command("back");
             Assert.StartsWith("== LevelsView", phone.Screen());
