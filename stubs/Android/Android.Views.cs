@@ -75,8 +75,6 @@ namespace Android.Views
         public int Width { get; internal set; }
         public int Height { get; internal set; }
         internal int[] Padding = new int[4];
-        internal bool WillNotDraw = true;
-        internal LayerType LayerType;
 
         public event EventHandler<LongClickEventArgs> LongClick;
 
@@ -84,9 +82,13 @@ namespace Android.Views
 
         public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
 
-        public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
+        public void SetWillNotDraw(bool willNotDraw)
+        {
+        }
 
-        public void SetLayerType(LayerType layerType, Paint paint) => LayerType = layerType;
+        public void SetLayerType(LayerType layerType, Paint paint)
+        {
+        }
 
         public void Invalidate()
         {

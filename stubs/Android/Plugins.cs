@@ -83,12 +83,8 @@ namespace NGraphics
 {
     public static class PlatformEx
     {
-        internal static double ScaleX, ScaleY;
-
         public static void SetDisplayDensity(double scaleX, double scaleY)
         {
-            ScaleX = scaleX;
-            ScaleY = scaleY;
         }
     }
 }
@@ -97,9 +93,9 @@ namespace Microsoft.AppCenter
 {
     public static class AppCenter
     {
-        internal static Type[] Services = new Type[0];
-
-        public static void Start(string appSecret, params Type[] services) => Services = services;
+        public static void Start(string appSecret, params Type[] services)
+        {
+        }
     }
 }
 
