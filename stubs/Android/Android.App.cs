@@ -42,7 +42,15 @@ namespace Android.Content
 
         public string PackageName => (string)Manifest.Attribute("package");
 
-        public Java.IO.File CacheDir => new Java.IO.File(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "cache");
+        public Java.IO.File CacheDir
+        {
+            get
+            {
+                var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                Directory.CreateDirectory(Path.Combine(home, "cache"));
+                return new Java.IO.File(home, "cache");
+            }
+        }
 
         public Resources Resources { get; } = new Resources();
 
@@ -100,12 +108,6 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 }
 
@@ -268,6 +270,7 @@ namespace Android.App
 
         internal string Title, Message;
         internal View View;
+        internal bool Cancelable = true;
         internal readonly List<(string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons = new List<(string, EventHandler<DialogClickEventArgs>)>();
 
         public void Show() => Shown = this;
@@ -312,7 +315,11 @@ namespace Android.App
 
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(text, handler);
 
-            public Builder SetCancelable(bool cancelable) => this;
+            public Builder SetCancelable(bool cancelable)
+            {
+                dialog.Cancelable = cancelable;
+                return this;
+            }
 
             public AlertDialog Create() => dialog;
         }

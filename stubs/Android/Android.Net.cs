@@ -27,8 +27,8 @@ namespace Android.Support.V4.Content
     public static class FileProvider
     {
         /// <summary>
-        /// Gives content://authority/name/path for a file under one of the provider's paths, as
-        /// the manifest's provider and its xml/file_paths declare them.
+        /// Gives content://authority/name/path for a file under the most specific of the provider's
+        /// paths, as the manifest's provider and its xml/file_paths declare them.
         /// </summary>
         public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
         {
@@ -37,14 +37,15 @@ namespace Android.Support.V4.Content
             var resource = provider.Descendants("meta-data").First().Attributes().First(a => a.Name.LocalName == "resource").Value;
             var paths = System.Xml.Linq.XElement.Load(Android.Content.Res.Resources.FileOf(context.Resources.GetIdentifier(resource.Substring(resource.IndexOf('/') + 1), "xml")));
             var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            foreach (var path in paths.Elements())
-            {
-                var root = Path.GetFullPath(Path.Combine(path.Name.LocalName == "cache-path" ? context.CacheDir.AbsolutePath : home, (string)path.Attribute("path") ?? "."));
-                var full = Path.GetFullPath(file.AbsolutePath);
-                if (full.StartsWith(root.TrimEnd('/') + "/"))
-                    return Android.Net.Uri.Parse($"content://{authority}/{(string)path.Attribute("name")}/{full.Substring(root.TrimEnd('/').Length + 1)}");
-            }
-            throw new Java.Lang.IllegalArgumentException("Failed to find configured root that contains " + file.AbsolutePath);
+            var full = Path.GetFullPath(file.AbsolutePath);
+            var match = paths.Elements()
+                .Select(path => (Name: (string)path.Attribute("name"), Root: Path.GetFullPath(Path.Combine(path.Name.LocalName == "cache-path" ? context.CacheDir.AbsolutePath : home, (string)path.Attribute("path") ?? ".")).TrimEnd('/')))
+                .Where(path => full.StartsWith(path.Root + "/"))
+                .OrderByDescending(path => path.Root.Length)
+                .FirstOrDefault();
+            if (match.Name == null)
+                throw new Java.Lang.IllegalArgumentException("Failed to find configured root that contains " + file.AbsolutePath);
+            return Android.Net.Uri.Parse($"content://{authority}/{match.Name}/{full.Substring(match.Root.Length + 1)}");
         }
     }
 }

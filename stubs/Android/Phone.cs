@@ -63,7 +63,9 @@ namespace Android
                     Tappables[int.Parse(words[1]) - 1]();
                     break;
                 case "back":
-                    Top.OnBackPressed();
+                    // A dialog that is not cancelable keeps the back key from the activity.
+                    if (AlertDialog.Shown?.Cancelable != false)
+                        Top.OnBackPressed();
                     break;
                 case "restart":
                     Top.OnStop();
@@ -143,6 +145,7 @@ namespace Android
             if (page != null && Top is FormsAppCompatActivity)
             {
                 text.AppendLine($"== {page.GetType().Name} {page.Title}");
+                Enable(page);
                 page.Layout(new Rectangle(0, 0, 360, 640));
                 Show(page, text);
             }
@@ -157,10 +160,21 @@ namespace Android
                     text.AppendLine(Tap(() =>
                     {
                         dialog.Dismiss();
-                        button.Handler(dialog, new DialogClickEventArgs(-1));
+                        button.Handler(dialog, new DialogClickEventArgs());
                     }) + "Button " + button.Text);
             }
             return text.ToString();
+        }
+
+        /// <summary>
+        /// The page's elements are on the platform before they are laid out, as a renderer makes them.
+        /// </summary>
+        private static void Enable(Element element)
+        {
+            if (element is VisualElement visual)
+                visual.IsPlatformEnabled = true;
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                Enable(child);
         }
 
         private void Show(Element element, StringBuilder text)
@@ -186,9 +200,6 @@ namespace Android
                     break;
                 case Xamarin.Forms.WebView web:
                     line = "WebView " + (web.Source as UrlWebViewSource)?.Url;
-                    break;
-                case Entry entry:
-                    line = "Entry " + entry.Text;
                     break;
                 case Xamarin.Forms.ListView list:
                     // One cell serves every row, as a recycling list does.

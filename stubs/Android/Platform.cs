@@ -139,13 +139,11 @@ namespace Xamarin.Forms.Platform.Android
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        public ElementChangedEventArgs(TElement newElement)
         {
-            OldElement = oldElement;
             NewElement = newElement;
         }
 
-        public TElement OldElement { get; }
         public TElement NewElement { get; }
     }
 
@@ -166,9 +164,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public void SetElement(VisualElement element)
         {
-            var oldElement = Element;
             Element = (TElement)element;
-            OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, Element));
+            OnElementChanged(new ElementChangedEventArgs<TElement>(Element));
             element.EffectControlProvider = this;
         }
 

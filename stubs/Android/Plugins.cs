@@ -115,11 +115,10 @@ namespace Microsoft.AppCenter.Crashes
     public class ErrorAttachmentLog
     {
         public string FileName { get; private set; }
-        public string ContentType { get; private set; }
         public byte[] Data { get; private set; }
 
         public static ErrorAttachmentLog AttachmentWithText(string text, string fileName) =>
-            new ErrorAttachmentLog { FileName = fileName, ContentType = "text/plain", Data = System.Text.Encoding.UTF8.GetBytes(text) };
+            new ErrorAttachmentLog { FileName = fileName, Data = System.Text.Encoding.UTF8.GetBytes(text) };
     }
 
     public delegate IEnumerable<ErrorAttachmentLog> GetErrorAttachmentsCallback(ErrorReport report);

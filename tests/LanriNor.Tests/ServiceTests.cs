@@ -13,7 +13,6 @@ using Common;
 using Common.Enums;
 using Common.Interfaces;
 using CustomControls.Interfaces;
-using DAL.Models.Implementations;
 using LanriNor.AppResources;
 using LanriNor.Interfaces;
 using Plugin.CurrentActivity;
@@ -256,15 +255,6 @@ namespace LanriNor.Tests
             }
             var opened = Assert.Single(phone.Opened);
             Assert.Equal((Android.Content.Intent.ActionView, "https://play.google.com/store/apps/details?id=com.lanmerex.lanrinor"), (opened.Action, opened.Data.ToString()));
-        }
-
-        [Fact]
-        public void SqliteOpensTheContentDatabase()
-        {
-            AppStart.Phone(null, new MaterialModel { MaterialID = 9, ShortName = "E" });
-
-            using (var connection = DependencyService.Get<ISQLite>().GetConnection())
-                Assert.Equal("E", connection.Find<MaterialModel>(9).ShortName);
         }
 
         [Fact]

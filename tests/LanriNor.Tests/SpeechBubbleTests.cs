@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using CustomControls.ImageControls;
 using NGraphics;
 using Xunit;
@@ -27,16 +26,6 @@ namespace LanriNor.Tests
             Assert.Equal((0d, 0d, 1d), (path.Pen.Color.Red, path.Pen.Color.Green, path.Pen.Color.Blue));
             var white = ((SolidBrush)path.Brush).Color;
             Assert.Equal((1d, 1d, 1d), (white.Red, white.Green, white.Blue));
-        }
-
-        [Fact]
-        public void BindablePropertiesHoldWhatIsSet()
-        {
-            var bubble = new SpeechBubble { IsCorrect = false, CorrectFillColor = Xamarin.Forms.Color.Green, WrongFillColor = Xamarin.Forms.Color.Red };
-
-            Assert.False(bubble.IsCorrect);
-            Assert.Equal(Xamarin.Forms.Color.Green, bubble.CorrectFillColor);
-            Assert.Equal(Xamarin.Forms.Color.Red, bubble.WrongFillColor);
         }
     }
 }

@@ -16,10 +16,7 @@ namespace LanriNor.ViewModels
         public LevelsViewModel(ISQLite sqlite)
         {
             using (var connection = sqlite.GetConnection())
-            {
-                connection.CreateTable<MaterialModel>();
                 Levels = connection.Table<MaterialModel>().ToList<IMaterialModel>();
-            }
         }
 
         public IList<IMaterialModel> Levels { get; }
