@@ -167,7 +167,7 @@ namespace Android
         }
 
         /// <summary>
-        /// The page's elements are on the platform before they are laid out, as a renderer makes them.
+        /// The elements are on the platform before they are laid out and drawn, as a renderer makes them.
         /// </summary>
         private static void Enable(Element element)
         {
@@ -183,7 +183,6 @@ namespace Android
             {
                 if (!visual.IsVisible)
                     return;
-                visual.IsPlatformEnabled = true;
                 Render(visual);
             }
             string line = null;
@@ -207,6 +206,7 @@ namespace Android
                     foreach (var item in list.ItemsSource)
                     {
                         cell.BindingContext = item;
+                        Enable(cell.View);
                         text.AppendLine("Row");
                         Show(cell.View, text);
                     }
