@@ -21,6 +21,7 @@ namespace LanriNor.Droid
 
         public Task<string> UseActionSheet(Page p, string title, string cancel, params string[] buttons)
         {
+            tcs?.TrySetResult(strCancel);
             tcs?.Task.Dispose();
             dlg = null;
             tcs = new TaskCompletionSource<string>();
@@ -32,9 +33,14 @@ namespace LanriNor.Droid
                     CreateDialog(title, cancel, buttons);
                     dlg?.Show();
                 }
+                else
+                {
+                    tcs.TrySetResult(cancel);
+                }
             }
             catch (Exception ex)
             {
+                tcs.TrySetResult(cancel);
                 p.DisplayAlert("Error", ex.Message, "OK");
             }
 

@@ -44,6 +44,7 @@ namespace LanriNor.Droid
                 {
                     var text = stream.ReadToEnd();
                     File.Delete(FilePathDroid.LogPath);
+                    LogFile.Clear();
                     return text;
                 }
             }

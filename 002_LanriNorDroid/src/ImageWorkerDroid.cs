@@ -87,7 +87,7 @@ namespace LanriNor.Droid
 
                 int orientation = GetExifOrientation(src);
 
-                if (orientation == 1)
+                if (orientation == 1 || bitmap == null)
                 {
                     return bitmap;
                 }

@@ -86,12 +86,13 @@ namespace LanriNor.Droid
         }
 
         /// <summary>
-        /// Directory.Delete runs first and throws if the folder is absent, which leaves the
-        /// database and both version files in place. File.Delete ignores missing files.
+        /// Deletes the html folder where it exists, then the database and both version files.
+        /// File.Delete ignores missing files.
         /// </summary>
         public void DeleteExisting()
         {
-            Directory.Delete(FilePathDroid.HtmlPath, true);
+            if (Directory.Exists(FilePathDroid.HtmlPath))
+                Directory.Delete(FilePathDroid.HtmlPath, true);
             File.Delete(FilePathDroid.DbFilePath);
             File.Delete(FilePathDroid.VersionPath);
             File.Delete(FilePathDroid.StructVersionPath);

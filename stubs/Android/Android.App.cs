@@ -64,6 +64,7 @@ namespace Android.Content
     public class Intent
     {
         public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
@@ -83,7 +84,7 @@ namespace Android.Content
             Component = type;
         }
 
-        public string Action { get; }
+        public string Action { get; private set; }
         public Android.Net.Uri Data { get; }
         public Type Component { get; }
         public string Type { get; private set; }
@@ -91,6 +92,14 @@ namespace Android.Content
         public Intent PutExtra(string name, object value)
         {
             Extras[name] = value;
+            return this;
+        }
+
+        public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) => PutExtra(name, value);
+
+        public Intent SetAction(string action)
+        {
+            Action = action;
             return this;
         }
 
@@ -137,6 +146,10 @@ namespace Android.Content.PM
 
 namespace Android.OS
 {
+    public interface IParcelable
+    {
+    }
+
     public class Bundle
     {
     }

@@ -7,7 +7,7 @@ using Android.Content;
 
 namespace Android.Net
 {
-    public class Uri
+    public class Uri : Android.OS.IParcelable
     {
         private readonly string uri;
 

@@ -239,6 +239,10 @@ namespace LanriNor.Tests
             Assert.False(Directory.Exists(InHome("html")));
             Assert.False(worker.DataBaseExist());
             Assert.False(File.Exists(InHome("Version.data")));
+
+            File.WriteAllText(InHome("Version.data"), "5");
+            worker.DeleteExisting();
+            Assert.False(File.Exists(InHome("Version.data")));
         }
 
         [Fact]
@@ -320,6 +324,15 @@ namespace LanriNor.Tests
             Assert.Equal("help", intent.GetStringExtra(Android.Content.Intent.ExtraText));
             Assert.Equal("<b>help</b>", intent.GetStringExtra(Android.Content.Intent.ExtraHtmlText));
             Assert.Equal("content://com.lanmerex.lanrinor.fileProvider/files/Log.txt", intent.Extras[Android.Content.Intent.ExtraStream].ToString());
+
+            File.WriteAllText(InHome("Notes.txt"), "notes");
+            message.Attachments.Add(new EmailAttachment(InHome("Notes.txt")));
+            DependencyService.Get<IEmailSender>().Compose(message, "help");
+
+            intent = phone.Opened.Last();
+            Assert.Equal(Android.Content.Intent.ActionSendMultiple, intent.Action);
+            Assert.Equal(new[] { "content://com.lanmerex.lanrinor.fileProvider/files/Log.txt", "content://com.lanmerex.lanrinor.fileProvider/files/Notes.txt" },
+                ((System.Collections.Generic.IList<Android.OS.IParcelable>)intent.Extras[Android.Content.Intent.ExtraStream]).Select(uri => uri.ToString()));
         }
     }
 }

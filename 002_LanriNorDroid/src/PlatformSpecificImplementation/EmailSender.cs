@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Android.Content;
 using Android.OS;
@@ -22,13 +23,19 @@ namespace LanriNor.Droid.PlatformSpecificImplementation
             // throws if a file lies outside the provider's configured paths.
             string providerAuthority = MainActivity.PrimaryActivity.ApplicationContext.PackageName + ".fileProvider";
 
+            var uris = new List<IParcelable>();
             message.Attachments.ForEach(x =>
             {
-                email.PutExtra(Intent.ExtraStream,
-                    FileProvider.GetUriForFile(MainActivity.PrimaryActivity.ApplicationContext, providerAuthority,
+                uris.Add(FileProvider.GetUriForFile(MainActivity.PrimaryActivity.ApplicationContext, providerAuthority,
                         new Java.IO.File(Path.GetDirectoryName(x.FullPath), Path.GetFileName(x.FullPath))));
-
+                email.PutExtra(Intent.ExtraStream, uris[uris.Count - 1]);
             });
+            // ActionSend carries one stream; two or more go as a list with ActionSendMultiple.
+            if (uris.Count > 1)
+            {
+                email.SetAction(Intent.ActionSendMultiple);
+                email.PutParcelableArrayListExtra(Intent.ExtraStream, uris);
+            }
 
             // The rfc822 type limits the chooser to e-mail apps.
             email.SetType("message/rfc822");

@@ -19,6 +19,8 @@ namespace LanriNor.Droid.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<StackLayout> e)
         {
             base.OnElementChanged(e);
+            if (e.NewElement == null)
+                return;
             // The cast throws if this renderer is attached to anything other than
             // TiledBackgroundContainer.
             var tiledTabbedPage = (TiledBackgroundContainer)Element;
