@@ -28,10 +28,13 @@ namespace LanriNor.Droid.PlatformSpecificImplementation
             {
                 uris.Add(FileProvider.GetUriForFile(MainActivity.PrimaryActivity.ApplicationContext, providerAuthority,
                         new Java.IO.File(Path.GetDirectoryName(x.FullPath), Path.GetFileName(x.FullPath))));
-                email.PutExtra(Intent.ExtraStream, uris[uris.Count - 1]);
             });
             // ActionSend carries one stream; two or more go as a list with ActionSendMultiple.
-            if (uris.Count > 1)
+            if (uris.Count == 1)
+            {
+                email.PutExtra(Intent.ExtraStream, uris[0]);
+            }
+            else if (uris.Count > 1)
             {
                 email.SetAction(Intent.ActionSendMultiple);
                 email.PutParcelableArrayListExtra(Intent.ExtraStream, uris);
