@@ -1,10 +1,10 @@
-internal class vkijm {
+internal class ConstantTable {
 	private delegate string ResourceNameProvider();
 
-	private sealed class ConstantTable {
+	private sealed class Store {
 		private static readonly ResourceNameProvider resourceName;
 
-		public static readonly ConstantTable Instance;
+		public static readonly Store Instance;
 
 		internal int[] ints;
 
@@ -18,10 +18,10 @@ internal class vkijm {
 		/// The resource name provider is assigned before the instance is built, because the
 		/// constructor calls it.
 		/// </summary>
-		static ConstantTable() { resourceName = xopru; Instance = new ConstantTable(); }
+		static Store() { resourceName = DecodeResourceName; Instance = new Store(); }
 
-		private ConstantTable() {
-			var stream = PackageReader.Unpack(System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof (ConstantTable))
+		private Store() {
+			var stream = PackageReader.Unpack(System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof (Store))
 				.Assembly.GetManifestResourceStream(resourceName()));
 			Load(stream);
 		}
@@ -110,13 +110,13 @@ internal class vkijm {
 		}
 	}
 
-	public static int xoprp(int index) { return ConstantTable.Instance.ints[index]; }
-	public static long xoprq(int index) { return ConstantTable.Instance.longs[index]; }
-	public static float xoprr(int index) { return ConstantTable.Instance.floats[index]; }
-	public static double xoprs(int index) { return ConstantTable.Instance.doubles[index]; }
+	public static int GetInt32(int index) { return Store.Instance.ints[index]; }
+	public static long GetInt64(int index) { return Store.Instance.longs[index]; }
+	public static float GetSingle(int index) { return Store.Instance.floats[index]; }
+	public static double GetDouble(int index) { return Store.Instance.doubles[index]; }
 	/// <summary>
 	/// The stream is disposed after the array is read; the array does not depend on it.
 	/// </summary>
-	public static System.Array xoprt(byte[] data) { using (var stream = PackageReader.Unpack(new System.IO.MemoryStream(data))) return ConstantTable.ReadArray(stream); }
-	public static string xopru() { var chars = "âÖòÏ".ToCharArray(); for (var i = chars.Length; 0 <= --i; ) chars[i] = (char)(chars[i] ^ 129); return new string(chars); }
+	public static System.Array DecodeArray(byte[] data) { using (var stream = PackageReader.Unpack(new System.IO.MemoryStream(data))) return Store.ReadArray(stream); }
+	public static string DecodeResourceName() { var chars = "âÖòÏ".ToCharArray(); for (var i = chars.Length; 0 <= --i; ) chars[i] = (char)(chars[i] ^ 129); return new string(chars); }
 }
