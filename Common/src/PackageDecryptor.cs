@@ -3,9 +3,9 @@
 using System;
 using System.IO;
 
-internal static class kwggd
+internal static class PackageDecryptor
 {
-    public static void jqhnl(Stream input, Stream output)
+    public static void Decrypt(Stream input, Stream output)
     {
         throw new NotSupportedException("Encrypted packages are not decoded here.");
     }

@@ -26,7 +26,7 @@ internal class PackageReader
 
         MemoryStream outStream = new MemoryStream();
         if (isEncrypted)
-            kwggd.jqhnl(br.BaseStream, outStream);
+            PackageDecryptor.Decrypt(br.BaseStream, outStream);
         else
             CopyStream(br.BaseStream, outStream);
 
