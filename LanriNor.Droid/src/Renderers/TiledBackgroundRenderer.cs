@@ -23,13 +23,13 @@ namespace LanriNor.Droid.Renderers
                 return;
             // The cast throws if this renderer is attached to anything other than
             // TiledBackgroundContainer.
-            var tiledTabbedPage = (TiledBackgroundContainer)Element;
+            var tiledBackgroundContainer = (TiledBackgroundContainer)Element;
 
-            var tiledBackgroundResID = ResourceManager.GetBitmap(Context.Resources,
-                tiledTabbedPage.BackImage);
+            var tiledBackgroundBitmap = ResourceManager.GetBitmap(Context.Resources,
+                tiledBackgroundContainer.BackImage);
             // BackImage names a drawable resource. Repeat mode on both axes tiles the bitmap at
             // its natural size instead of stretching it.
-            BitmapDrawable tiledBackground = new BitmapDrawable(Context.Resources, tiledBackgroundResID);
+            BitmapDrawable tiledBackground = new BitmapDrawable(Context.Resources, tiledBackgroundBitmap);
             tiledBackground.TileModeX = Shader.TileMode.Repeat;
             tiledBackground.TileModeY = Shader.TileMode.Repeat;
             Background = tiledBackground;
