@@ -20,7 +20,7 @@ namespace LanriNor.Droid
         {
             Intent intent;
 
-            if ((int)Build.VERSION.SdkInt < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 intent = AccountManager.NewChooseAccountIntent(null, null, new[] { "com.google" }, true, null, null, null, null);
             }
