@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Android.Content;
 using LanriNor.AppResources;
 
 
@@ -26,7 +25,7 @@ namespace LanriNor.Droid
 
         public static string AppMarketUrl => "https://play.google.com/store/apps/details?id=com.lanmerex.lanrinor";
 
-        public static string InternetCachePath => ((Context) MainActivity.PrimaryActivity).ApplicationContext.CacheDir
+        public static string InternetCachePath => MainActivity.PrimaryActivity.ApplicationContext.CacheDir
             .AbsolutePath;
 
         public string IconsPath { get => ""; }

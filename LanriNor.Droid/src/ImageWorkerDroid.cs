@@ -18,8 +18,7 @@ namespace LanriNor.Droid
 
             opt.InSampleSize = CalculateInSampleSize(opt, 160);
             opt.InJustDecodeBounds = false;
-            Bitmap bitmap1 = BitmapFactory.DecodeFile(imagePath, opt);
-            bitmap = ExifUtil.RotateBitmap(imagePath, bitmap1);
+            bitmap = ExifUtil.RotateBitmap(imagePath, BitmapFactory.DecodeFile(imagePath, opt));
 
 
 
@@ -145,9 +144,7 @@ namespace LanriNor.Droid
         private static int GetExifOrientation(string src)
         {
             var exifInterface = new Android.Media.ExifInterface(src);
-            var orientation = exifInterface.GetAttributeInt(Android.Media.ExifInterface.TagOrientation, 1);
-
-            return orientation;
+            return exifInterface.GetAttributeInt(Android.Media.ExifInterface.TagOrientation, 1);
         }
 
 

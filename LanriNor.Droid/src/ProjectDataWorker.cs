@@ -80,7 +80,6 @@ namespace LanriNor.Droid
             {
                 File.Move(FilePathDroid.OldDbFilePath, FilePathDroid.DbFilePath);
             }
-            File.Exists(FilePathDroid.DbFilePath);
             return File.Exists(FilePathDroid.DbFilePath);
 
         }
@@ -144,10 +143,7 @@ namespace LanriNor.Droid
                 return true;
             }
 
-            var fileInfo = new FileInfo(path);
-            var length = fileInfo.Length;
-
-            if (length != size)
+            if (new FileInfo(path).Length != size)
             {
                 return true;
             }

@@ -16,8 +16,7 @@ namespace LanriNor.Droid
             {
                 var start = DateTime.UtcNow;
                 webClient.DownloadFile(new Uri(url), path);
-                var now = DateTime.UtcNow;
-                return now - start;
+                return DateTime.UtcNow - start;
             }
         }
     }

@@ -26,7 +26,7 @@ namespace LanriNor.Views.Cells
                 CompletionStringLabel.Text = model.CompletionString;
                 // The progress note and the tick are mutually exclusive: the note shows only while
                 // the topic is not done.
-                CompletionStringLabel.IsVisible = model.IsDone == false ? true : false;
+                CompletionStringLabel.IsVisible = !model.IsDone;
                 TickImage.IsVisible = model.IsDone;
             }
         }
